@@ -1,0 +1,18 @@
+using Microsoft.VisualC;
+
+namespace Proteus.Vsm
+{
+  /// <summary>
+  /// Popup request fields; type uses POPUPTYPES and flags presumably POPUPFLAGS bits.
+  /// </summary>
+  [MiscellaneousBits(1)]
+  public class CREATEPOPUPSTRUCT
+  {
+    public uint id;
+    public IDSIMMODEL.POPUPTYPES type;
+    public string caption;
+    public int width;
+    public int height;
+    public uint flags;
+  }
+}
