@@ -21,6 +21,21 @@ namespace Proteus.Vsm
       sysvar((double*) at, Proteus.Vsm.IDSIMMODEL.DSIMVARS.DSIMTIMENOW);
     }
 
+    public virtual unsafe void sysvar(double* var, Proteus.Vsm.IDSIMMODEL.DSIMVARS id)
+    {
+      @ref->sysvar(var, id);
+    }
+
+    public virtual unsafe System.IntPtr setcallback(long time, int eventid)
+    {
+      return @ref->setcallback(time, mdl, eventid);
+    }
+
+    public virtual unsafe void suspend(string message)
+    {
+      @ref->suspend(ins, message);
+    }
+
     public virtual unsafe IDSIMPIN newpin(IINSTANCE __unnamed000, void* node, string name, uint flags)
     {
       return null;

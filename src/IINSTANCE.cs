@@ -69,6 +69,19 @@ namespace Proteus.Vsm
       return null;
     }
 
+    /// <summary>
+    /// Returns null where the host has no pin of that name.
+    /// </summary>
+    public virtual unsafe IDSIMPIN getdsimpin(string name, int required)
+    {
+      global::_IDSIMPIN* native = @ref->getdsimpin(name, required);
+      if (native == null)
+        return null;
+      IDSIMPIN pin = new IDSIMPIN();
+      pin.setref(native);
+      return pin;
+    }
+
     public virtual unsafe void setref(global::_IINSTANCE* @ref)
     {
       this.@ref = @ref;

@@ -7,6 +7,11 @@ namespace Proteus.Vsm
   {
     private unsafe global::_ILICENCESERVER* @ref;
 
+    public virtual unsafe int authorize(uint code)
+    {
+      return @ref->authorize(code);
+    }
+
     public virtual unsafe void setref(global::_ILICENCESERVER* @ref)
     {
       this.@ref = @ref;

@@ -45,10 +45,12 @@ internal class Module
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+  [DllImport("msvcrt", EntryPoint = "free")]
   public extern static unsafe void delete(void* p0);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+  [DllImport("msvcrt", EntryPoint = "malloc")]
   public extern static unsafe void* @new([MarshalAs(UnmanagedType.U4)] uint p0);
 
   [SuppressUnmanagedCodeSecurity]
@@ -74,6 +76,26 @@ internal class Module
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   public extern static unsafe uint strlen(sbyte* p0);
+
+  /// <summary>
+  /// The host's first call: where the licence server refuses the device there is no model and
+  /// null is returned; otherwise the native object is allocated and its gcroot points at the
+  /// managed model.
+  /// </summary>
+  public unsafe static _IDSIMMODEL* createdsimmodel(sbyte* device, _ILICENCESERVER* ils)
+  {
+    Proteus.Vsm.ILICENCESERVER licence = new Proteus.Vsm.ILICENCESERVER();
+    licence.setref(ils);
+    Proteus.Vsm.IDSIMMODEL managed = new Proteus.Vsm.IDSIMMODEL();
+    if (managed.create(new string(device), licence) == 0)
+    {
+      return null;
+    }
+    _IDSIMMODEL* model = (_IDSIMMODEL*) @new((uint) sizeof(_IDSIMMODEL));
+    GcRootConstruct(&model->root);
+    SetRef(model, managed);
+    return model;
+  }
 
   /// <summary>
   /// A null model is ignored; otherwise the handle is freed before the native memory is deleted,

@@ -1,0 +1,9 @@
+namespace Proteus.Vsm
+{
+  /// <summary>
+  /// Wraps the host's native object; nothing calls a member of it yet.
+  /// </summary>
+  public class IACTIVEMODEL
+  {
+  }
+}
