@@ -30,7 +30,7 @@ namespace Proteus.Vsm
         this.instance = instance;
         this.dsimckt = dsim;
         // Event id 37 equals the 0x25 that callback checks for.
-        IntPtr c = dsimckt.setcallback(1000000000, 37);
+        dsimckt.setcallback(1000000000, 37);
       }
       catch (Exception e)
       {

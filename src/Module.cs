@@ -22,25 +22,23 @@ internal class Module
     Destructor(model);
     if ((flags & 1) != 0)
     {
-      delete((void*) model);
+      delete(model);
     }
-    return (void*) model;
+    return model;
   }
 
   public unsafe static void Destructor(_IDSIMMODEL* model)
   {
     // Offset 4 holds the GCHandle as a 32-bit int, so this layout assumes a 32-bit process.
-    _IDSIMMODEL* handleSlot = (_IDSIMMODEL*) ((byte*) model + 4);
+    int* handleSlot = (int*) ((byte*) model + 4);
     GCHandle handle;
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
-    handlePtr = new IntPtr(*(int*) handleSlot);
+    handlePtr = new IntPtr(*handleSlot);
     handle = (GCHandle) handlePtr;
-    GCHandle target = handle;
     // Freeing the handle lets the managed model be collected; zeroing the slot afterwards marks it
     // as released.
-    target.Free();
-    *(int*) handleSlot = 0;
+    handle.Free();
+    *handleSlot = 0;
   }
 
   [SuppressUnmanagedCodeSecurity]
@@ -106,17 +104,15 @@ internal class Module
     if (model != null)
     {
       Destructor(model);
-      delete((void*) model);
+      delete(model);
     }
   }
 
   [SpecialName]
   public unsafe static d* GcRootConstruct(d* root)
   {
-    GCHandle handle;
     // The handle starts with a null target; GcRootAssign or SetRef fills it in later.
-    GCHandle allocated = GCHandle.Alloc(null);
-    handle = allocated;
+    GCHandle handle = GCHandle.Alloc(null);
     IntPtr handlePtr = (IntPtr) handle;
     *(int*) root = handlePtr.ToInt32();
     return root;
@@ -126,18 +122,15 @@ internal class Module
   {
     GCHandle handle;
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) root);
     handle = (GCHandle) handlePtr;
-    GCHandle target = handle;
-    target.Free();
+    handle.Free();
     *(int*) root = 0;
   }
 
   public unsafe static int IsDigital(_IDSIMMODEL* model, sbyte* pinname)
   {
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) ((byte*) model + 4));
     GCHandle handle = (GCHandle) handlePtr;
     // The pin name is copied into a managed string before the managed model is called.
@@ -154,7 +147,6 @@ internal class Module
     circuit = new Proteus.Vsm.IDSIMCKT();
     circuit.setref(dsim, model, instance);
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) ((byte*) model + 4));
     GCHandle handle = (GCHandle) handlePtr;
     ((Proteus.Vsm.IDSIMMODEL) handle.Target).setup(wrappedInstance, circuit);
@@ -163,7 +155,6 @@ internal class Module
   public unsafe static void RunCtrl(_IDSIMMODEL* model, [MarshalAs(UnmanagedType.U4)] uint mode)
   {
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) ((byte*) model + 4));
     GCHandle handle = (GCHandle) handlePtr;
     ((Proteus.Vsm.IDSIMMODEL) handle.Target).runctrl((Proteus.Vsm.IDSIMMODEL.RUNMODES) mode);
@@ -172,7 +163,6 @@ internal class Module
   public unsafe static void Actuate(_IDSIMMODEL* model, double time, int newstate)
   {
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) ((byte*) model + 4));
     GCHandle handle = (GCHandle) handlePtr;
     ((Proteus.Vsm.IDSIMMODEL) handle.Target).actuate(time, newstate);
@@ -189,7 +179,6 @@ internal class Module
   public unsafe static void Simulate(_IDSIMMODEL* model, long time, [MarshalAs(UnmanagedType.U4)] uint mode)
   {
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) ((byte*) model + 4));
     GCHandle handle = (GCHandle) handlePtr;
     ((Proteus.Vsm.IDSIMMODEL) handle.Target).simulate(time, (Proteus.Vsm.IDSIMMODEL.DSIMMODES) mode);
@@ -198,7 +187,6 @@ internal class Module
   public unsafe static void Callback(_IDSIMMODEL* model, long time, int eventid)
   {
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) ((byte*) model + 4));
     GCHandle handle = (GCHandle) handlePtr;
     ((Proteus.Vsm.IDSIMMODEL) handle.Target).callback(time, eventid);
@@ -207,7 +195,6 @@ internal class Module
   public unsafe static void SetRef(_IDSIMMODEL* model, Proteus.Vsm.IDSIMMODEL @ref)
   {
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) ((byte*) model + 4));
     GCHandle handle = (GCHandle) handlePtr;
     // Replaces the target of the existing handle; no new handle is allocated.
@@ -217,7 +204,6 @@ internal class Module
   public unsafe static d* GcRootAssign(d* root, Proteus.Vsm.IDSIMMODEL target)
   {
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) root);
     GCHandle handle = (GCHandle) handlePtr;
     handle.Target = target;
@@ -227,7 +213,6 @@ internal class Module
   public unsafe static Proteus.Vsm.IDSIMMODEL GcRootGet(d* root)
   {
     IntPtr handlePtr;
-    handlePtr = default(IntPtr);
     handlePtr = new IntPtr(*(int*) root);
     GCHandle handle = (GCHandle) handlePtr;
     return (Proteus.Vsm.IDSIMMODEL) handle.Target;
