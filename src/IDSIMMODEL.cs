@@ -29,7 +29,6 @@ namespace Proteus.Vsm
 
         this.instance = instance;
         this.dsimckt = dsim;
-        // Event id 37 equals the 0x25 that callback checks for.
         dsimckt.setcallback(1000000000, 37);
       }
       catch (Exception e)
@@ -59,7 +58,7 @@ namespace Proteus.Vsm
     {
       // Each call re-arms the same event 10,000,000 time units later, so the pin toggles once per
       // period, with the change applied at time + 1.
-      if (eventid == 0x25)
+      if (eventid == 37)
       {
         dsimckt.setcallback(time + 10 * 1000 * 1000, 37);
         if (pin.istate() == STATE.WHI)
