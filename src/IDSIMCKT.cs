@@ -36,7 +36,7 @@ namespace Proteus.Vsm
       @ref->suspend(ins, message);
     }
 
-    public virtual unsafe IDSIMPIN newpin(IINSTANCE __unnamed000, void* node, string name, uint flags)
+    public virtual unsafe IDSIMPIN newpin(IINSTANCE instance, void* node, string name, uint flags)
     {
       return null;
     }

@@ -44,12 +44,12 @@ internal class Module
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [DllImport("msvcrt", EntryPoint = "free")]
-  public extern static unsafe void delete(void* p0);
+  public extern static unsafe void delete(void* memory);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [DllImport("msvcrt", EntryPoint = "malloc")]
-  public extern static unsafe void* @new([MarshalAs(UnmanagedType.U4)] uint p0);
+  public extern static unsafe void* @new([MarshalAs(UnmanagedType.U4)] uint size);
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -109,7 +109,7 @@ internal class Module
   }
 
   [SpecialName]
-  public unsafe static d* GcRootConstruct(d* root)
+  public unsafe static GcRoot* GcRootConstruct(GcRoot* root)
   {
     // The handle starts with a null target; GcRootAssign or SetRef fills it in later.
     GCHandle handle = GCHandle.Alloc(null);
@@ -118,7 +118,7 @@ internal class Module
     return root;
   }
 
-  public unsafe static void GcRootDestruct(d* root)
+  public unsafe static void GcRootDestruct(GcRoot* root)
   {
     GCHandle handle;
     IntPtr handlePtr;
@@ -201,7 +201,7 @@ internal class Module
     handle.Target = @ref;
   }
 
-  public unsafe static d* GcRootAssign(d* root, Proteus.Vsm.IDSIMMODEL target)
+  public unsafe static GcRoot* GcRootAssign(GcRoot* root, Proteus.Vsm.IDSIMMODEL target)
   {
     IntPtr handlePtr;
     handlePtr = new IntPtr(*(int*) root);
@@ -210,7 +210,7 @@ internal class Module
     return root;
   }
 
-  public unsafe static Proteus.Vsm.IDSIMMODEL GcRootGet(d* root)
+  public unsafe static Proteus.Vsm.IDSIMMODEL GcRootGet(GcRoot* root)
   {
     IntPtr handlePtr;
     handlePtr = new IntPtr(*(int*) root);

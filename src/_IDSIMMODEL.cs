@@ -5,13 +5,13 @@
 public struct _IDSIMMODEL
 {
   public int vtable;
-  public d root;
+  public GcRoot root;
 }
 
 /// <summary>
 /// The gcroot slot: one 32-bit GCHandle to the managed model.
 /// </summary>
-public struct d
+public struct GcRoot
 {
   public int handle;
 }
