@@ -1,11 +1,8 @@
-using Microsoft.VisualC;
-
 namespace Proteus.Vsm
 {
   /// <summary>
   /// Popup request fields; type uses POPUPTYPES and flags presumably POPUPFLAGS bits.
   /// </summary>
-  [MiscellaneousBits(1)]
   public class CREATEPOPUPSTRUCT
   {
     public uint id;

@@ -1,5 +1,4 @@
 using System.Resources;
-using Microsoft.VisualC;
 using System.Runtime;
 using System.Security;
 

@@ -1,6 +1,5 @@
 #region NAMESPACES
 using System.Resources;
-using Microsoft.VisualC;
 using System.Runtime;
 using System.Security;
 #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security;
-using Microsoft.VisualC;
 using System.Resources;
 using System.Runtime;
 using System.Runtime.InteropServices;
